@@ -1,0 +1,4 @@
+namespace Beton {
+    public partial class App : System.Windows.Application {
+    }
+}
