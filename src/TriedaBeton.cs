@@ -181,7 +181,7 @@ namespace Beton
                 case ("C35/45"):
                     {
                         fck = 35000;
-                        epsc1 = -0.0025;
+                        epsc1 = -0.00225;
                         break;
                     }
                 case ("C40/50"):
@@ -252,7 +252,7 @@ namespace Beton
 
             if (fck <= 50000)
             { epsc3 = -0.00175; }
-            else { epsc3 = -(1.75 + 0.055 * (fck - 50000) / 40000) * 0.001; }
+            else { epsc3 = -(1.75 + 0.55 * (fck - 50000) / 40000) * 0.001; }
 
             if (fck <= 50000)
             { epscu3 = -0.0035; }
