@@ -116,11 +116,8 @@ namespace Beton
                     objstrmreader.WriteLine("Posúdenie železobetónového stĺpa");
 
                     int pom = NEdList.Count;
-                    // Appends a trailing 0 so that tabpocet[i + 1] exists for the last check. Each
-                    // click adds another one.
-                    tabpocet.Add(0);
                     int TabZac = 0;
-                    int TabKon = tabpocet[1];
+                    int TabKon = 0;
                     int TabPoc = 0;
                     for (int i = 0; i < pom; i++)
                     {
@@ -236,7 +233,7 @@ namespace Beton
                     // Hardening branch rising from fyd at epsyd to k·fyd at epsuk.
                     if (epss <= epsuk && epss >= epsyd) sigo = fyd + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else if (epss <= epsyd && epss >= -epsyd) sigo = Es * epss;
-                    else if (epss < -epsyd && epss >= epsuk) sigo = -fyd + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
+                    else if (epss < -epsyd && epss >= -epsuk) sigo = -fyd + ((epss + epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else if (epss >= epsuk) sigo = -fyd * Math.Sign(epss) + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else if (epss >= epsuk) sigo = fyd * Math.Sign(epss) + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else sigo = 0;
@@ -1475,8 +1472,8 @@ namespace Beton
                 epsiitrF2 = NewtonIterator[4];
                 epsiitrF3 = NewtonIterator[5];
                 iterator11 = iterator11 + 1;
-                // This expression simplifies to epsh.
-                epsy = (eps0 + (epsb - eps0) + (epsh - epsb));
+                // Strain at the fourth corner, epsb + epsh - eps0.
+                epsy = (eps0 + (epsb - eps0) + (epsh - eps0));
                 minEpss = Math.Min(eps0, epsb);
                 minEpss = Math.Min(minEpss, epsh);
                 minEpss = Math.Min(minEpss, epsy);
@@ -1590,8 +1587,8 @@ namespace Beton
                 epsh0 = newtonSTUP[0];
                 epsb = newtonSTUP[1];
                 epsh = newtonSTUP[2];
-                // This expression reduces to epsh, so epssS is the minimum of eps0, epsb and epsh.
-                epss = epsh0 + (epsb - epsh0) + (epsh - epsb);
+                // epss is the fourth corner's strain, so epssS is the minimum over the four corners.
+                epss = epsh0 + (epsb - epsh0) + (epsh - epsh0);
                 epssS = Math.Min(epsh0, epsb);
                 epssS = Math.Min(epssS, epsh);
                 epssS = Math.Min(epssS, epss);
@@ -2151,8 +2148,7 @@ namespace Beton
 
 
         /// <summary>
-        /// Strain at each bar for the final strain plane. The loop stops at count - 1, so the last
-        /// slot stays 0 and joins the min and max.
+        /// Strain at each bar for the final strain plane.
         /// </summary>
         private double[] epsyMetNapatie(double eps0, double epsb, double epsh, double[] zzs1, double[] yys1)
         {
@@ -2171,7 +2167,7 @@ namespace Beton
             {
                 sirka = RepMet(bBox.Text);
                 vyska = RepMet(hBox.Text);
-                for(int i=0; i< pomPocetFi-1;i++)
+                for(int i=0; i< pomPocetFi;i++)
                 {
                     vysledna[i] = eps0 + (((sirka / 2) - (yys1[i])) * ((epsb - eps0) / sirka)) + (((vyska / 2) - (zzs1[i])) * ((epsh - eps0) / vyska));
                 }
@@ -2180,7 +2176,7 @@ namespace Beton
             {
                 sirka = 0;
                 vyska = RepMet(hBox.Text);
-                for (int i = 0; i < pomPocetFi - 1; i++)
+                for (int i = 0; i < pomPocetFi; i++)
                 {
                     vysledna[i] = eps0 + (((vyska / 2) - (yys1[i])) * ((epsb - eps0) / vyska)) + (((vyska / 2) - (zzs1[i])) * ((epsh - eps0) / vyska));
                 }
