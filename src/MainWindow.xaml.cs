@@ -256,8 +256,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    // Integer division on PomDeltaz/2 happens before adding 0.5.
-                    zz[cz, cy] = (cz - ((PomDeltaz) / 2 + 0.5)) * Deltz;
+                    // Cell centres about the section centre, for an odd cell count too.
+                    zz[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 0.5)) * Deltz;
                 }
             }
             return zz;
@@ -272,7 +272,7 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    yy[cz, cy] = (cy - ((PomDeltay) / 2 + 0.5)) * Delty;
+                    yy[cz, cy] = (cy - ((PomDeltay) / 2.0 + 0.5)) * Delty;
                 }
             }
             return yy;
@@ -308,8 +308,8 @@ namespace Beton
                 {
                     for (int j = 1; j < PomDeltay + 1; j++)
                     {
-                        rydx[i, j] = (j - (PomDeltay / 2 + 0.5)) * Delty;
-                        rzdx[i, j] = (i - (PomDeltaz / 2 + 0.5)) * Deltz;
+                        rydx[i, j] = (j - (PomDeltay / 2.0 + 0.5)) * Delty;
+                        rzdx[i, j] = (i - (PomDeltaz / 2.0 + 0.5)) * Deltz;
                         r = Math.Sqrt(Math.Pow(rydx[i, j], 2) + Math.Pow(rzdx[i, j], 2));
                         if (r < h * 0.5) OBD[i, j] = 1;
                         else OBD[i, j] = 0;
@@ -344,7 +344,7 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cy - ((PomDeltay) / 2 + 1)) * Delty * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -358,7 +358,7 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cy + 1 - ((PomDeltay) / 2 + 1)) * Delty * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -372,7 +372,7 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cz - ((PomDeltaz) / 2 + 1)) * Deltz * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -386,7 +386,7 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cz + 1 - ((PomDeltaz) / 2 + 1)) * Deltz * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -406,8 +406,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    ydx0[cz, cy] = (cy - ((PomDeltay) / 2 + 1)) * Delty;
-                    ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2 + 1)) * Delty;
+                    ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
+                    ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
                     GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
                 }
             }
@@ -426,8 +426,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    yydx_1[cz, cy] = (cy - ((PomDeltay) / 2 + 1)) * Delty;
-                    yydx[cz, cy] = (cy + 1 - ((PomDeltay) / 2 + 1)) * Delty;
+                    yydx_1[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
+                    yydx[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
                     GaussWeinght[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
                 }
             }
@@ -448,8 +448,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    ydx0[cz, cy] = (cy - ((PomDeltay) / 2 + 1)) * Delty;
-                    ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2 + 1)) * Delty;
+                    ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
+                    ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
                     GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
                 }
             }
@@ -467,8 +467,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    yydx0[cz, cy] = (cz - ((PomDeltaz) / 2 + 1)) * Deltz;
-                    yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2 + 1)) * Deltz;
+                    yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
+                    yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
                 }
             }
@@ -484,8 +484,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    yydx_1[cz, cy] = (cz - ((PomDeltaz) / 2 + 1)) * Deltz;
-                    yydx[cz, cy] = (cz + 1 - ((PomDeltaz) / 2 + 1)) * Deltz;
+                    yydx_1[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
+                    yydx[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     GaussWeinght[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
                 }
             }
@@ -502,8 +502,8 @@ namespace Beton
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    yydx0[cz, cy] = (cz - ((PomDeltaz) / 2 + 1)) * Deltz;
-                    yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2 + 1)) * Deltz;
+                    yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
+                    yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
                 }
             }
