@@ -186,7 +186,7 @@ namespace Beton
                     // Nonlinear curve with k1 and fcm for analysis. The design variant below uses
                     // k1d and fcd.
                     if (epss <= 0 && epss >= epscu1) sigc = -fcm * (((k1 * epss / epsc1) - Math.Pow((epss / epsc1), 2)) / (1 + (k1 - 2) * (epss / epsc1)));
-                    else if (epss <= epscu1) sigc = fcm * (1 + Math.Abs(epss));
+                    else if (epss <= epscu1) sigc = -fcm * (1 + Math.Abs(epss));
                     else sigc = 0;
                     break;
 
@@ -206,7 +206,7 @@ namespace Beton
 
                 case "Návrh-analýza":
                     if (epss <= 0 && epss >= epscu1) sigc = -fcd * (((k1d * epss / epsc1) - Math.Pow((epss / epsc1), 2)) / (1 + (k1d - 2) * (epss / epsc1)));
-                    else if (epss <= epscu1) sigc = fcd * (1 + Math.Abs(epss));
+                    else if (epss <= epscu1) sigc = -fcd * (1 + Math.Abs(epss));
                     else sigc = 0;
                     break;
 
