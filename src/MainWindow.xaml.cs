@@ -192,7 +192,7 @@ namespace Beton
 
                 case "Para-obdĺžnik":
                     // Parabola up to epsc2, then constant fcd down to epscu2.
-                    if (epss <= 0 && epss >= epsc2) sigc = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / -epsc2), 2));
+                    if (epss <= 0 && epss >= epsc2) sigc = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / -epsc2), fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4)));
                     else if (epss < epsc2 && epss >= epscu2) sigc = (-fcd) * (1);
                     else if (epss <= epscu2) sigc = (-fcd) * (1 + Math.Abs(epss));
                     else sigc = 0;

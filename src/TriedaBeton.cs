@@ -477,10 +477,10 @@ namespace Beton
                     }
                 case ("Para-obdĺžnik"):
                     {
-                        // Parabolic part: at epss = epsc2 / 2 the stress is -fcd * (1 - 0.25) =
-                        // -0.75 fcd.
+                        // Parabolic part with exponent 2 up to C50/60, so at epss = epsc2 / 2 the
+                        // stress is -fcd * (1 - 0.25) = -0.75 fcd; above it the exponent is smaller.
                         if (epss <= 0 && epss >= epsc2)
-                        { ConcreteStress = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / (-epsc2)), 2)); }
+                        { ConcreteStress = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / (-epsc2)), fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4))); }
                         else if (epss < epsc2 && epss >= epscu2)
                         { ConcreteStress = -fcd; }
                         else

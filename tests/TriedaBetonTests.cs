@@ -111,5 +111,14 @@ namespace Beton.Tests
 
             Assert.Equal(expected, beton.ConcreteStress, 2);
         }
+
+        [Fact]
+        public void PracDiagramBeton_ParabolaAboveC50_TakesTheClassExponent()
+        {
+            var beton = Concrete("C60/75");
+            beton.PracDiagramBeton("Para-obdĺžnik", -0.001);
+
+            Assert.Equal(-20359.54, beton.ConcreteStress, 2);
+        }
     }
 }
