@@ -234,7 +234,7 @@ namespace Beton
                     if (epss <= epsuk && epss >= epsyd) sigo = fyd + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else if (epss <= epsyd && epss >= -epsyd) sigo = Es * epss;
                     else if (epss < -epsyd && epss >= -epsuk) sigo = -fyd + ((epss + epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
-                    else if (epss >= epsuk) sigo = -fyd * Math.Sign(epss) + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
+                    else if (epss >= epsuk) sigo = fyd * Math.Sign(epss) + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else if (epss >= epsuk) sigo = fyd * Math.Sign(epss) + ((epss - epsyd) * (k * fyd - fyd) / (epsuk - epsyd));
                     else sigo = 0;
                     break;
