@@ -40,25 +40,26 @@ namespace Beton
 	        Graphics g = Graphics.FromImage(bmp);
 
             //nakresli osi x a y
-	        g.DrawLine(new Pen(Color.Black, 1), 30, 320, 450, 320);
+	        g.DrawLine(Pens.Black, 30, 320, 450, 320);
 	        // These two short lines form the arrowhead of the x axis.
-	        g.DrawLine(new Pen(Color.Black, 1), 440, 325, 450, 320);
-	        g.DrawLine(new Pen(Color.Black, 1), 440, 315, 450, 320);
+	        g.DrawLine(Pens.Black, 440, 325, 450, 320);
+	        g.DrawLine(Pens.Black, 440, 315, 450, 320);
 
             // The y axis starts below the x axis at 350 and ends in an arrowhead at 70.
-            g.DrawLine(new Pen(Color.Black, 1), 60, 350, 60, 70);
-	        g.DrawLine(new Pen(Color.Black, 1), 55, 80, 60, 70);
-            g.DrawLine(new Pen(Color.Black, 1), 65, 80, 60, 70);
+            g.DrawLine(Pens.Black, 60, 350, 60, 70);
+	        g.DrawLine(Pens.Black, 55, 80, 60, 70);
+            g.DrawLine(Pens.Black, 65, 80, 60, 70);
 
             //pojmenovanie 0
-	        g.DrawString("0", new Font("Arial", 12), new SolidBrush(Color.Black), 40, 320);
+	        using (Font font = new Font("Arial", 12)) g.DrawString("0", font, Brushes.Black, 40, 320);
 	        for (int x = offsetx; x<200+offsetx; x++)
 	        {
 		        // The y value is offsety - 200*(1-(1-t)^2) with t = (x-60)/200. At x = 60 it is
 		        // 320, the origin; at x = 160 it is 170; it approaches 120 at the parabola's peak.
 		        // The float casts prevent integer division.
-		        g.DrawLine(new Pen(Color.Black), x, m*(Xn/(float)d)*(1-(1-(x-offsetx)/(float)m/SX)*(1-(x-offsetx)/(float)m/SX))+offsety, x+1, m*(Xn/(float)d)*(1-(1-(x+1-offsetx)/(float)m/SX)*(1-(x+1-offsetx)/(float)m/SX))+offsety);	
+		        g.DrawLine(Pens.Black, x, m*(Xn/(float)d)*(1-(1-(x-offsetx)/(float)m/SX)*(1-(x-offsetx)/(float)m/SX))+offsety, x+1, m*(Xn/(float)d)*(1-(1-(x+1-offsetx)/(float)m/SX)*(1-(x+1-offsetx)/(float)m/SX))+offsety);	
 	        }
+            g.Dispose();
 
             //Nakresli na stranku obrazok
             PictureBox pic = new PictureBox();
