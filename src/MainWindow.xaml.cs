@@ -618,6 +618,9 @@ namespace Beton
             double Fx1z = XINTSIGZ + pomzucko2 - MEdz;
 
 
+            // Exponent of the parabola-rectangle diagram, as in sigcMet.
+            double n = fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4);
+
             // Tangent of the concrete stress-strain curve at each Gauss point. Outside the
             // ascending range it is 0, so crushed or tensioned cells add no stiffness.
             double[,] POMPOM66 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -634,8 +637,8 @@ namespace Beton
                             break;
 
                         case "Para-obdĺžnik":
-                            // Derivative of the parabola -fcd(1-(1-ε/εc2)²).
-                            if (epsz0[cz, cy] <= 0 && epsz0[cz, cy] >= epsc2) POMPOM66[cz, cy] = -(((-2 * fcd * (epsz0[cz, cy] - epsc2)) / (Math.Pow(epsc2, 2))));
+                            // Derivative of the parabola -fcd(1-(1-ε/εc2)ⁿ).
+                            if (epsz0[cz, cy] <= 0 && epsz0[cz, cy] >= epsc2) POMPOM66[cz, cy] = n * fcd * Math.Pow(1 - epsz0[cz, cy] / epsc2, n - 1) / -epsc2;
                             else POMPOM66[cz, cy] = 0;
                             break;
 
@@ -668,7 +671,7 @@ namespace Beton
                             break;
 
                         case "Para-obdĺžnik":
-                            if (epszz1[cz, cy] <= 0 && epszz1[cz, cy] >= epsc2) POMPOM67[cz, cy] = -(((-2 * fcd * (epszz1[cz, cy] - epsc2)) / (Math.Pow(epsc2, 2))));
+                            if (epszz1[cz, cy] <= 0 && epszz1[cz, cy] >= epsc2) POMPOM67[cz, cy] = n * fcd * Math.Pow(1 - epszz1[cz, cy] / epsc2, n - 1) / -epsc2;
                             else POMPOM67[cz, cy] = 0;
                             break;
 
@@ -700,7 +703,7 @@ namespace Beton
                             break;
 
                         case "Para-obdĺžnik":
-                            if (epszz2[cz, cy] <= 0 && epszz2[cz, cy] >= epsc2) POMPOM68[cz, cy] = -(((-2 * fcd * (epszz2[cz, cy] - epsc2)) / (Math.Pow(epsc2, 2))));
+                            if (epszz2[cz, cy] <= 0 && epszz2[cz, cy] >= epsc2) POMPOM68[cz, cy] = n * fcd * Math.Pow(1 - epszz2[cz, cy] / epsc2, n - 1) / -epsc2;
                             else POMPOM68[cz, cy] = 0;
                             break;
 
@@ -778,13 +781,13 @@ namespace Beton
                         switch (diagramO)
                         {
                             case "S vodorovnou vetvou":
-                                if (pom[j] < 0 && pom[j] <= 0 && pom[j] >= epsc2) pom4[j] = ((Es) - (((2 * fcd) * (pom[j] - epsc2)) / (Math.Pow(epsc2, 2))));
+                                if (pom[j] < 0 && pom[j] <= 0 && pom[j] >= epsc2) pom4[j] = ((Es) - (n * fcd * Math.Pow(1 - pom[j] / epsc2, n - 1) / -epsc2));
                                 else if (pom[j] > 0 && pom[j] <= epsyd && pom[j] >= -epsyd) pom4[j] = Es;
                                 else pom4[j] = 0;
                                 break;
 
                             case "Bez vodorovnej vetvy":
-                                if (pom[j] < 0 && pom[j] <= 0 && pom[j] >= epsc2) pom4[j] = ((Es) + ((fyd - fyd * k) / (epsuk - epsyd)) - (((2 * fcd) * (pom[j] - epsc2)) / (Math.Pow(epsc2, 2))));
+                                if (pom[j] < 0 && pom[j] <= 0 && pom[j] >= epsc2) pom4[j] = ((Es) + ((fyd - fyd * k) / (epsuk - epsyd)) - (n * fcd * Math.Pow(1 - pom[j] / epsc2, n - 1) / -epsc2));
                                 else if (pom[j] > 0 && pom[j] <= epsyd && pom[j] >= -epsyd) pom4[j] = (Es) - ((fyd - fyd * k) / (epsuk - epsyd));
                                 else pom4[j] = 0;
                                 break;
