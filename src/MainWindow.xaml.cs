@@ -17,7 +17,7 @@ namespace Beton
     {
         //GLOBALNE PREMENNE
 
-        double Ecm, Ecd, gamaS, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, fyk, fyd, Taznost, sigc, sigo, epsyd, Es, epsuk, k, k1, k1d, Deltaz, Deltay;
+        double Ecm, Ecd, gamaS, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, fyk, fyd, Taznost, sigc, sigo, epsyd, Es, epsuk, k, k1, k1d, n, Deltaz, Deltay;
         double sigc1, sigc2, sigc3, sigc4, epsymax, epsymin, e0z, e2z, e0y, e2y, DeltaM, c0z, c0y, l0z, l0y;
         ArrayList sigcArrayWrite;
         ArrayList epsArrayWrite;
@@ -192,7 +192,7 @@ namespace Beton
 
                 case "Para-obdĺžnik":
                     // Parabola up to epsc2, then constant fcd down to epscu2.
-                    if (epss <= 0 && epss >= epsc2) sigc = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / -epsc2), fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4)));
+                    if (epss <= 0 && epss >= epsc2) sigc = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / -epsc2), n));
                     else if (epss < epsc2 && epss >= epscu2) sigc = (-fcd) * (1);
                     else if (epss <= epscu2) sigc = (-fcd) * (1 + Math.Abs(epss));
                     else sigc = 0;
@@ -618,9 +618,6 @@ namespace Beton
             double Fx1z = XINTSIGZ + pomzucko2 - MEdz;
 
 
-            // Exponent of the parabola-rectangle diagram, as in sigcMet.
-            double n = fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4);
-
             // Tangent of the concrete stress-strain curve at each Gauss point. Outside the
             // ascending range it is 0, so crushed or tensioned cells add no stiffness.
             double[,] POMPOM66 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -945,6 +942,8 @@ namespace Beton
                 gamaC = COconcreteclass.gamaC;
                 alfacc = COconcreteclass.alfacc;
                 fck = COconcreteclass.fck;
+                // Exponent of the parabola-rectangle diagram: 2 up to C50/60, smaller above.
+                n = fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4);
                 // Design strength fcd = αcc·fck/γc. For example, 1.0·30000/1.5 = 20000 (kPa, since
                 // stresses are divided by 1000 for MPa below).
                 fcd = alfacc * (fck / gamaC);
