@@ -942,8 +942,7 @@ namespace Beton
                 gamaC = COconcreteclass.gamaC;
                 alfacc = COconcreteclass.alfacc;
                 fck = COconcreteclass.fck;
-                // Exponent of the parabola-rectangle diagram: 2 up to C50/60, smaller above.
-                n = fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4);
+                n = COconcreteclass.ParabolaExponent;
                 // Design strength fcd = αcc·fck/γc. For example, 1.0·30000/1.5 = 20000 (kPa, since
                 // stresses are divided by 1000 for MPa below).
                 fcd = alfacc * (fck / gamaC);

@@ -5,7 +5,7 @@ namespace Beton
     class TriedaBeton
     {
         string bcislo;
-        double alfaccValue, gamaSValue, gamaCValue, fckValue, fcmValue, epsc1Value, epsc2Value, epsc3Value, epscu1Value, epscu2Value, epscu3Value, ecmValue, ecdValue, esValue, fcdValue, fykValue, taznostValue, fydValue, epsydValue, epsukValue, designTensileStrengthValue, strengthRatioValue, concreteFactorDesignValue, concreteStressValue, steelStressValue, concreteFactorValue;
+        double alfaccValue, gamaSValue, gamaCValue, fckValue, fcmValue, epsc1Value, epsc2Value, epsc3Value, epscu1Value, epscu2Value, epscu3Value, ecmValue, ecdValue, esValue, fcdValue, fykValue, taznostValue, fydValue, epsydValue, epsukValue, designTensileStrengthValue, strengthRatioValue, concreteFactorDesignValue, concreteStressValue, steelStressValue, concreteFactorValue, parabolaExponentValue;
 
         public double alfacc { get { return alfaccValue; } set { alfaccValue = value; } }
         public double gamaS { get { return gamaSValue; } set { gamaSValue = value; } }
@@ -33,6 +33,7 @@ namespace Beton
         public double ConcreteStress { get { return concreteStressValue; } set { concreteStressValue = value; } }
         public double SteelStress { get { return steelStressValue; } set { steelStressValue = value; } }
         public double ConcreteFactor { get { return concreteFactorValue; } set { concreteFactorValue = value; } }
+        public double ParabolaExponent { get { return parabolaExponentValue; } set { parabolaExponentValue = value; } }
 
 
         /// <summary>
@@ -245,6 +246,11 @@ namespace Beton
             { epsc2 = -0.002; }
             else
             { epsc2 = -(2 + 0.085 * Math.Pow((fck - 50000) / 1000, 0.53)) * 0.001; }
+
+            if (fck <= 50000)
+            { ParabolaExponent = 2; }
+            else
+            { ParabolaExponent = 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4); }
 
             if (fck <= 50000)
             { epscu2 = -0.0035; }
@@ -480,7 +486,7 @@ namespace Beton
                         // Parabolic part with exponent 2 up to C50/60, so at epss = epsc2 / 2 the
                         // stress is -fcd * (1 - 0.25) = -0.75 fcd; above it the exponent is smaller.
                         if (epss <= 0 && epss >= epsc2)
-                        { ConcreteStress = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / (-epsc2)), fck <= 50000 ? 2 : 1.4 + 23.4 * Math.Pow((90000 - fck) / 100000, 4))); }
+                        { ConcreteStress = -fcd * (1 - Math.Pow((1 - Math.Abs(epss) / (-epsc2)), ParabolaExponent)); }
                         else if (epss < epsc2 && epss >= epscu2)
                         { ConcreteStress = -fcd; }
                         else
