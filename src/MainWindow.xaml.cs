@@ -1008,12 +1008,6 @@ namespace Beton
                 double[,] zzdzgx = Gausszz(b, h, Deltaz, Deltay, PomDeltaz, PomDeltay, OBdz);
                 double[,] zzdzg1x = Gaussz1(b, h, Deltaz, Deltay, PomDeltaz, PomDeltay, OBdz);
 
-                //definovane premenne
-
-                double eps0 = 0;
-                double epsb = 0;
-                double epsh = 0;
-
                 // Bar count, areas and positions must have the same length, because NewGaussD1
                 // indexes AS, yys1 and zzs1 with the same j.
                 int pocet = PocetSuma();
@@ -1053,26 +1047,16 @@ namespace Beton
 
 
                 int pom12 = value2.Length;
-                // The fields are numbered as in the record described at Triedenie. 9, 10 and 11
-                // are eps0, epsb and epsh, despite the variable names.
+                // The fields are numbered as in the record described at Triedenie.
                 double[] pom12NEd = Triedenie(value2, pom12, 0);
                 double[] pom12MEdz = Triedenie(value2, pom12, 1);
                 double[] pom12MEdy = Triedenie(value2, pom12, 2);
-                double[] pomeps0 = Triedenie(value2, pom12, 3);
-                double[] pomepsb = Triedenie(value2, pom12, 4);
-                double[] pomepsh = Triedenie(value2, pom12, 5);
-                double[] pom12e0z = Triedenie(value2, pom12, 6);
-                double[] pom12e0y = Triedenie(value2, pom12, 7);
-                double[] pom12EM = Triedenie(value2, pom12, 8);
-                double[] pom12czz = Triedenie(value2, pom12, 9);
-                double[] pom12cyy = Triedenie(value2, pom12, 10);
-                double[] pompomSNEd = Triedenie(value2, pom12, 11);
-                double[] pompomSNEd2 = Triedenie(value2, pom12, 12);
+                double[] pom12eps0 = Triedenie(value2, pom12, 9);
+                double[] pom12epsb = Triedenie(value2, pom12, 10);
+                double[] pom12epsh = Triedenie(value2, pom12, 11);
 
                 // The minimum of the negative forces is the largest compression reached.
                 double NRdmin = Min(pom12NEd);
-                double MEdzmax = Max(pom12MEdz);
-                double MEdymax = Max(pom12MEdy);
                 // The second-to-last read step is shown. For fewer than two stored steps, i is
                 // negative and indexing throws.
                 int i = pom12NEd.Length - 2;
@@ -1082,22 +1066,22 @@ namespace Beton
                 MEdzBox.Text = Math.Round(pom12MEdz[i]).ToString();
                 MEdyBox.Text = Math.Round(pom12MEdy[i]).ToString();
 
-                double epsRozdielValue = pom12czz[i];
-                double epsMaxValue = pom12cyy[i];
-                double epsMinValue = pompomSNEd[i];
+                double eps0 = pom12eps0[i];
+                double epsb = pom12epsb[i];
+                double epsh = pom12epsh[i];
                 // This expression simplifies to epsb + epsh - eps0, the strain at the corner
                 // opposite the centre offsets.
-                double epsCValue = epsRozdielValue + ((epsMaxValue - epsRozdielValue) + (epsMinValue - epsRozdielValue));
+                double epsbh = eps0 + ((epsb - eps0) + (epsh - eps0));
 
 
-                double[] epscS = epscMetKruh(epsRozdielValue, epsMaxValue, epsMinValue);
+                double[] epscS = epscMetKruh(eps0, epsb, epsh);
                 if (ListReader9 == "obdĺžnik")
                 
                 {
-                    sigc1 = sigcMet(ListReader4, epsRozdielValue);
-                    sigc2 = sigcMet(ListReader4, epsMaxValue);
-                    sigc3 = sigcMet(ListReader4, epsMinValue);
-                    sigc4 = sigcMet(ListReader4, epsCValue);
+                    sigc1 = sigcMet(ListReader4, eps0);
+                    sigc2 = sigcMet(ListReader4, epsb);
+                    sigc3 = sigcMet(ListReader4, epsh);
+                    sigc4 = sigcMet(ListReader4, epsbh);
                     rKruh[0] = sigc1;
                     rKruh[1] = sigc2;
                     rKruh[2] = sigc3;
@@ -1105,11 +1089,11 @@ namespace Beton
                     // The minimum is the most compressive concrete stress among the four sampled
                     // points.
                     C = Min(rKruh);
-                    epsArrayWrite = new ArrayList() { Math.Round(epsRozdielValue, 4), Math.Round(epsMaxValue, 4), Math.Round(epsMinValue, 4), Math.Round(epsCValue, 4) };
-                    VysledokBox.Text = Math.Round(epsRozdielValue, 4).ToString();
-                    Vysledok2.Text = Math.Round(epsMaxValue, 4).ToString();
-                    vysledok3.Text = Math.Round(epsMinValue, 4).ToString();
-                    Vysledok4.Text = Math.Round(epsCValue, 4).ToString();
+                    epsArrayWrite = new ArrayList() { Math.Round(eps0, 4), Math.Round(epsb, 4), Math.Round(epsh, 4), Math.Round(epsbh, 4) };
+                    VysledokBox.Text = Math.Round(eps0, 4).ToString();
+                    Vysledok2.Text = Math.Round(epsb, 4).ToString();
+                    vysledok3.Text = Math.Round(epsh, 4).ToString();
+                    Vysledok4.Text = Math.Round(epsbh, 4).ToString();
 
 
                 }
@@ -1157,7 +1141,7 @@ namespace Beton
                 // part runs.
                 MessageBox.Show("Na dokončenie výpočtu stlač [Ok]");
 
-                double[] epsyNapatie = epsyMetNapatie(epsRozdielValue, epsMaxValue, epsMinValue, zzs1, yys1);
+                double[] epsyNapatie = epsyMetNapatie(eps0, epsb, epsh, zzs1, yys1);
                 epsymax = Max(epsyNapatie);
                 epsymin = Min(epsyNapatie);
                 epsymaxBox.Text = Math.Round(epsymax, 4).ToString();
@@ -2645,16 +2629,9 @@ namespace Beton
             double[] pom12NEd = Triedenie(value2, pom12, 0);
             double[] pom12MEdz = Triedenie(value2, pom12, 1);
             double[] pom12MEdy = Triedenie(value2, pom12, 2);
-            double[] pomeps0 = Triedenie(value2, pom12, 3);
-            double[] pomepsb = Triedenie(value2, pom12, 4);
-            double[] pomepsh = Triedenie(value2, pom12, 5);
-            double[] pom12e0z = Triedenie(value2, pom12, 6);
-            double[] pom12e0y = Triedenie(value2, pom12, 7);
-            double[] pom12EM = Triedenie(value2, pom12, 8);
-            double[] pom12czz = Triedenie(value2, pom12, 9);
-            double[] pom12cyy = Triedenie(value2, pom12, 10);
-            double[] pompomSNEd = Triedenie(value2, pom12, 11);
-            double[] pompomSNEd2 = Triedenie(value2, pom12, 12);
+            double[] pom12eps0 = Triedenie(value2, pom12, 9);
+            double[] pom12epsb = Triedenie(value2, pom12, 10);
+            double[] pom12epsh = Triedenie(value2, pom12, 11);
 
             int i = pom12NEd.Length - 2;
             int krok = i * (int)slider1.Value / 100;
@@ -2663,29 +2640,29 @@ namespace Beton
             MEdzBox.Text = Math.Round(pom12MEdz[krok], 2).ToString();
             MEdyBox.Text = Math.Round(pom12MEdy[krok], 2).ToString();
 
-            double epsRozdielValue = pom12czz[krok];
-            double epsMaxValue = pom12cyy[krok];
-            double epsMinValue = pompomSNEd[krok];
-            double epsCValue = epsRozdielValue + ((epsMaxValue - epsRozdielValue) + (epsMinValue - epsRozdielValue));
+            double eps0 = pom12eps0[krok];
+            double epsb = pom12epsb[krok];
+            double epsh = pom12epsh[krok];
+            double epsbh = eps0 + ((epsb - eps0) + (epsh - eps0));
 
-            double[] epscS = epscMetKruh(epsRozdielValue, epsMaxValue, epsMinValue);
+            double[] epscS = epscMetKruh(eps0, epsb, epsh);
             double[] rKruh = new double[4];
             if (ListReader9 == "obdĺžnik")
             {
-                sigc1 = sigcMet(ListReader4, epsRozdielValue);
-                sigc2 = sigcMet(ListReader4, epsMaxValue);
-                sigc3 = sigcMet(ListReader4, epsMinValue);
-                sigc4 = sigcMet(ListReader4, epsCValue);
+                sigc1 = sigcMet(ListReader4, eps0);
+                sigc2 = sigcMet(ListReader4, epsb);
+                sigc3 = sigcMet(ListReader4, epsh);
+                sigc4 = sigcMet(ListReader4, epsbh);
                 rKruh[0] = sigc1;
                 rKruh[1] = sigc2;
                 rKruh[2] = sigc3;
                 rKruh[3] = sigc4;
                 C = Min(rKruh);
-                epsArrayWrite = new ArrayList() { Math.Round(epsRozdielValue, 4), Math.Round(epsMaxValue, 4), Math.Round(epsMinValue, 4), Math.Round(epsCValue, 4) };
-                VysledokBox.Text = Math.Round(epsRozdielValue, 4).ToString();
-                Vysledok2.Text = Math.Round(epsMaxValue, 4).ToString();
-                vysledok3.Text = Math.Round(epsMinValue, 4).ToString();
-                Vysledok4.Text = Math.Round(epsCValue, 4).ToString();
+                epsArrayWrite = new ArrayList() { Math.Round(eps0, 4), Math.Round(epsb, 4), Math.Round(epsh, 4), Math.Round(epsbh, 4) };
+                VysledokBox.Text = Math.Round(eps0, 4).ToString();
+                Vysledok2.Text = Math.Round(epsb, 4).ToString();
+                vysledok3.Text = Math.Round(epsh, 4).ToString();
+                Vysledok4.Text = Math.Round(epsbh, 4).ToString();
             }
             else if (ListReader9 == "kruh")
             {
@@ -2718,7 +2695,7 @@ namespace Beton
 
             double[] yys1 = MetyssTvar();
             double[] zzs1 = MetzssTvar();
-            double[] epsyNapatie = epsyMetNapatie(epsRozdielValue, epsMaxValue, epsMinValue, zzs1, yys1);
+            double[] epsyNapatie = epsyMetNapatie(eps0, epsb, epsh, zzs1, yys1);
             epsymax = Max(epsyNapatie);
             epsymin = Min(epsyNapatie);
             epsymaxBox.Text = Math.Round(epsymax, 4).ToString();
