@@ -111,26 +111,25 @@ namespace Beton
 
             if (saveFileDialog.ShowDialog() == true)
             {
-                using (StreamWriter objstrmreader = new StreamWriter(saveFileDialog.FileName))
+                using (StreamWriter objstrmWriter = new StreamWriter(saveFileDialog.FileName))
                 {
-                    objstrmreader.WriteLine("Posúdenie železobetónového stĺpa");
+                    objstrmWriter.WriteLine("Posúdenie železobetónového stĺpa");
 
                     int pom = NEdList.Count;
                     int TabZac = 0;
                     int TabKon = 0;
-                    int TabPoc = 0;
                     for (int i = 0; i < pom; i++)
                     {
-                        objstrmreader.WriteLine("Názov prvku: {0}", NazovList[i]);
-                        objstrmreader.WriteLine("Geometria prierezu: {2}   {0}/{1} mm", bList[i], hList[i], tvarList[i]);
-                        objstrmreader.WriteLine("Materiálové charakteristiky: fcd={0} MPa , fyd={1} MPa", fcdList[i], fydList[i]);
+                        objstrmWriter.WriteLine("Názov prvku: {0}", NazovList[i]);
+                        objstrmWriter.WriteLine("Geometria prierezu: {2}   {0}/{1} mm", bList[i], hList[i], tvarList[i]);
+                        objstrmWriter.WriteLine("Materiálové charakteristiky: fcd={0} MPa , fyd={1} MPa", fcdList[i], fydList[i]);
 
-                        objstrmreader.WriteLine("Geometria a zaťaženie stĺpa");
-                        objstrmreader.WriteLine("lcrz={0}m  , lcry={1}m   - vzperné dĺžky stĺpa", lcrzList[i], lcryList[i]);
-                        objstrmreader.WriteLine("e0z ={0}m, e0y ={1}m - excentricity prvého rádu", ezList[i], eyList[i]);
-                        objstrmreader.WriteLine("cz  ={0} , cy  ={1}   - súčinitele rozdelenia krivosti", czList[i], cyList[i]);
+                        objstrmWriter.WriteLine("Geometria a zaťaženie stĺpa");
+                        objstrmWriter.WriteLine("lcrz={0}m  , lcry={1}m   - vzperné dĺžky stĺpa", lcrzList[i], lcryList[i]);
+                        objstrmWriter.WriteLine("e0z ={0}m, e0y ={1}m - excentricity prvého rádu", ezList[i], eyList[i]);
+                        objstrmWriter.WriteLine("cz  ={0} , cy  ={1}   - súčinitele rozdelenia krivosti", czList[i], cyList[i]);
 
-                        objstrmreader.WriteLine("Výstuž stĺpa");
+                        objstrmWriter.WriteLine("Výstuž stĺpa");
                         // TabZac accumulates the row counts of previous checks. For example,
                         // counts 0, 2, 3 give start 0 then 2 for the second check.
                         TabZac = tabpocet[i] + TabZac;
@@ -140,29 +139,29 @@ namespace Beton
                         {
                             for (int j = TabZac; j < TabKon; j++)
                             {
-                                objstrmreader.WriteLine("Priemer {0}, Počet v rade {1}, Vzdialenosť radu od spd. hrany {2}", priemery[j], rady[j], vzdialenosti[j]);
+                                objstrmWriter.WriteLine("Priemer {0}, Počet v rade {1}, Vzdialenosť radu od spd. hrany {2}", priemery[j], rady[j], vzdialenosti[j]);
                             }
                         }
 
 
                         else
                         {
-                            objstrmreader.WriteLine("Priemer výstuže {0}mm, Počet v kruhu {1} ", FikruhList[i], pocetkruhList[i]);
+                            objstrmWriter.WriteLine("Priemer výstuže {0}mm, Počet v kruhu {1} ", FikruhList[i], pocetkruhList[i]);
                         }
-                        objstrmreader.WriteLine("Odolnosť stĺpa NRdmin={0}kN", NRdminList[i]);
-                        objstrmreader.WriteLine("Vnútorné sily v stĺpe v kroku {0}", krokList[i]);
-                        objstrmreader.Write("NEd= {0} kN ,", NEdList[i]);
-                        objstrmreader.Write("MEdz= {0} kNm ,", -MEdzList[i]);
-                        objstrmreader.WriteLine("MEdy= {0} kNm", MEdyList[i]);
+                        objstrmWriter.WriteLine("Odolnosť stĺpa NRdmin={0}kN", NRdminList[i]);
+                        objstrmWriter.WriteLine("Vnútorné sily v stĺpe v kroku {0}", krokList[i]);
+                        objstrmWriter.Write("NEd= {0} kN ,", NEdList[i]);
+                        objstrmWriter.Write("MEdz= {0} kNm ,", -MEdzList[i]);
+                        objstrmWriter.WriteLine("MEdy= {0} kNm", MEdyList[i]);
 
 
-                        objstrmreader.Write("Využitie výstuže na {0} %      ", OcelVyuzitieList[i]);
-                        objstrmreader.WriteLine("Využitie betónu na {0} %    ", BetonVyuzitieList[i]);
+                        objstrmWriter.Write("Využitie výstuže na {0} %      ", OcelVyuzitieList[i]);
+                        objstrmWriter.WriteLine("Využitie betónu na {0} %    ", BetonVyuzitieList[i]);
                         // Reliability factor NRdmin/NEd rounded to 2 places. NEd = 0 gives
                         // infinity or NaN.
-                        objstrmreader.WriteLine("Železobetónový stĺp {0} so súčiniteľom spoľahlivosti {1}", PosudokList[i], Math.Round(NRdminList[i] / NEdList[i], 2));
+                        objstrmWriter.WriteLine("Železobetónový stĺp {0} so súčiniteľom spoľahlivosti {1}", PosudokList[i], Math.Round(NRdminList[i] / NEdList[i], 2));
  
-                        objstrmreader.WriteLine("");
+                        objstrmWriter.WriteLine("");
                     }
 
                     // The pause and message run while the file is still open in the using block.
