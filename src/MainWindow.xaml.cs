@@ -287,8 +287,8 @@ namespace Beton
             // Throws when no shape is selected. The caller's try block shows the message in the
             // text boxes.
             ListBoxItem oBox = listBox1.SelectedItem as ListBoxItem;
-            string ListReaderOBD = oBox.Content.ToString();
-            if (ListReaderOBD == "obdĺžnik")
+            string tvar = oBox.Content.ToString();
+            if (tvar == "obdĺžnik")
             {
                 for (int i = 1; i < PomDeltaz + 1; i++)
                 {
@@ -298,7 +298,7 @@ namespace Beton
                     }
                 }
             }
-            else if (ListReaderOBD == "kruh")
+            else if (tvar == "kruh")
             {
                 double r;
                 double[,] rydx = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -917,27 +917,27 @@ namespace Beton
                 
             // Each selection must be made, or the null item throws and the catch reports it.
             ListBoxItem SituaciaR = SituaciaBox.SelectedItem as ListBoxItem;
-            string ListReader = SituaciaR.Content.ToString();
+            string situacia = SituaciaR.Content.ToString();
 
             ListBoxItem UcinkyR = UcinkyBox.SelectedItem as ListBoxItem;
-            string ListReader1 = UcinkyR.Content.ToString();
+            string ucinky = UcinkyR.Content.ToString();
 
             ListBoxItem BetonR = BetonBox.SelectedItem as ListBoxItem;
-            string ListReader2 = BetonR.Content.ToString();
+            string beton = BetonR.Content.ToString();
 
             ListBoxItem OcelR = OcelBox.SelectedItem as ListBoxItem;
-            string ListReader3 = OcelR.Content.ToString();
+            string ocel = OcelR.Content.ToString();
 
             ListBoxItem DiagramBetonR = DiagramBetonBox.SelectedItem as ListBoxItem;
-            string ListReader4 = DiagramBetonR.Content.ToString();
+            string diagramB = DiagramBetonR.Content.ToString();
 
             ListBoxItem DiagramOcelR = DiagramOcelBox.SelectedItem as ListBoxItem;
-            string ListReader5 = DiagramOcelR.Content.ToString();
+            string diagramO = DiagramOcelR.Content.ToString();
 
             {
                 //nacitanie hodnot z triedy beton.
                 TriedaBeton COconcreteclass = new TriedaBeton();
-                COconcreteclass.MetBeton(ListReader, ListReader1, ListReader2);
+                COconcreteclass.MetBeton(situacia, ucinky, beton);
                 gamaC = COconcreteclass.gamaC;
                 alfacc = COconcreteclass.alfacc;
                 fck = COconcreteclass.fck;
@@ -959,7 +959,7 @@ namespace Beton
                 k1d = 1.05 * Ecd * -(epsc1) / fcd;
 
                 // nacitanie hodnot z oceli
-                COconcreteclass.MetOcel(ListReader3, ListReader);
+                COconcreteclass.MetOcel(ocel, situacia);
                 fyk = COconcreteclass.fyk;
                 gamaS = COconcreteclass.gamaS;
                 fyd = COconcreteclass.fyd;
@@ -1027,7 +1027,7 @@ namespace Beton
 
                 // Nacitanie init hodnot pre kruh 
                 ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-                string ListReader9 = TvarR.Content.ToString();
+                string tvar = TvarR.Content.ToString();
 
                 //premenna C
                 double C = 0;
@@ -1042,7 +1042,7 @@ namespace Beton
 
                 //Cyklus a vypocet
                 //SPUSTA SA CYKLUS
-                double[] value2 = cyklusA3w(b, h, NEd, MEdz, MEdy, Deltaz, Deltay, yydx, yydx_1, Gaussyy0_1, Gaussyy1_1, Gaussyy2_1, Gaussyy0_2, Gaussyy1_2, Gaussyy2_2, zzdzgx, zzdzg1x, zzs1, yys1, AS, ListReader4, ListReader5, e0z, e2z, e0y, e2y, DeltaM, c0z, c0y, l0z, l0y, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, Ecm, k1, fyk, gamaS, fyd, epsyd, Es, epsuk, k, k1d);
+                double[] value2 = cyklusA3w(b, h, NEd, MEdz, MEdy, Deltaz, Deltay, yydx, yydx_1, Gaussyy0_1, Gaussyy1_1, Gaussyy2_1, Gaussyy0_2, Gaussyy1_2, Gaussyy2_2, zzdzgx, zzdzg1x, zzs1, yys1, AS, diagramB, diagramO, e0z, e2z, e0y, e2y, DeltaM, c0z, c0y, l0z, l0y, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, Ecm, k1, fyk, gamaS, fyd, epsyd, Es, epsuk, k, k1d);
 
 
                 int pom12 = value2.Length;
@@ -1074,13 +1074,13 @@ namespace Beton
 
 
                 double[] epscS = epscMetKruh(eps0, epsb, epsh);
-                if (ListReader9 == "obdĺžnik")
+                if (tvar == "obdĺžnik")
                 
                 {
-                    sigc1 = sigcMet(ListReader4, eps0);
-                    sigc2 = sigcMet(ListReader4, epsb);
-                    sigc3 = sigcMet(ListReader4, epsh);
-                    sigc4 = sigcMet(ListReader4, epsbh);
+                    sigc1 = sigcMet(diagramB, eps0);
+                    sigc2 = sigcMet(diagramB, epsb);
+                    sigc3 = sigcMet(diagramB, epsh);
+                    sigc4 = sigcMet(diagramB, epsbh);
                     rKruh[0] = sigc1;
                     rKruh[1] = sigc2;
                     rKruh[2] = sigc3;
@@ -1096,14 +1096,14 @@ namespace Beton
 
 
                 }
-                else if (ListReader9 == "kruh")
+                else if (tvar == "kruh")
 
                 {
 
-                    sigc1 = sigcMet(ListReader4, epscS[0]);
-                    sigc2 = sigcMet(ListReader4, epscS[1]);
-                    sigc3 = sigcMet(ListReader4, epscS[2]);
-                    sigc4 = sigcMet(ListReader4, epscS[3]);
+                    sigc1 = sigcMet(diagramB, epscS[0]);
+                    sigc2 = sigcMet(diagramB, epscS[1]);
+                    sigc3 = sigcMet(diagramB, epscS[2]);
+                    sigc4 = sigcMet(diagramB, epscS[3]);
                     rKruh[0] = sigc1;
                     rKruh[1] = sigc2;
                     rKruh[2] = sigc3;
@@ -1145,12 +1145,12 @@ namespace Beton
                 epsymin = Min(epsyNapatie);
                 epsymaxBox.Text = Math.Round(epsymax, 4).ToString();
                 epsyminBox.Text = Math.Round(epsymin, 4).ToString();
-                sigsmaxBox.Text = Math.Round(sigoMet(ListReader5, epsymax) / 1000, 2).ToString();
-                sigsminBox.Text = Math.Round(sigoMet(ListReader5, epsymin) / 1000, 2).ToString();
+                sigsmaxBox.Text = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2).ToString();
+                sigsminBox.Text = Math.Round(sigoMet(diagramO, epsymin) / 1000, 2).ToString();
 
                 rKruh = new double[2];
-                rKruh[0] = Math.Round(sigoMet(ListReader5, epsymax) / 1000, 2);
-                rKruh[1] = Math.Abs(Math.Round(sigoMet(ListReader5, epsymin) / 1000, 2));
+                rKruh[0] = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2);
+                rKruh[1] = Math.Abs(Math.Round(sigoMet(diagramO, epsymin) / 1000, 2));
                 double[] o = rKruh;
                 double max = Max(o);
                 // Stresses here are in MPa, and fyd/100000 is fyd (kPa) divided by 1000 and by
@@ -1183,13 +1183,13 @@ namespace Beton
         private double brozmer()
         {
             ListBoxItem tvarVypoctu = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = tvarVypoctu.Content.ToString();
+            string tvar = tvarVypoctu.Content.ToString();
             double h = 0;
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 h = RepMet(bBox.Text);
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
                 h = RepMet(hBox.Text);
             }
@@ -1204,10 +1204,10 @@ namespace Beton
         {
 
             ListBoxItem situaciaR = SituaciaBox.SelectedItem as ListBoxItem;
-            string siuatacia = situaciaR.Content.ToString();
+            string situacia = situaciaR.Content.ToString();
 
             ListBoxItem ucinkyR = UcinkyBox.SelectedItem as ListBoxItem;
-            string uziatelnost = ucinkyR.Content.ToString();
+            string ucinky = ucinkyR.Content.ToString();
 
             ListBoxItem betonR = BetonBox.SelectedItem as ListBoxItem;
             string beton = betonR.Content.ToString();
@@ -1216,19 +1216,19 @@ namespace Beton
             string ocel = ocelR.Content.ToString();
 
             ListBoxItem DiagramBetonR = DiagramBetonBox.SelectedItem as ListBoxItem;
-            string ListReader4 = DiagramBetonR.Content.ToString();
+            string diagramB = DiagramBetonR.Content.ToString();
 
             ListBoxItem DiagramOcelR = DiagramOcelBox.SelectedItem as ListBoxItem;
-            string ListReader5 = DiagramOcelR.Content.ToString();
+            string diagramO = DiagramOcelR.Content.ToString();
 
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
 
 
             // nacitanie hodnot z betonu
             TriedaBeton COconcreteclass = new TriedaBeton();
-            COconcreteclass.MetBeton(siuatacia, uziatelnost, beton);
-            COconcreteclass.MetOcel(ocel, siuatacia);
+            COconcreteclass.MetBeton(situacia, ucinky, beton);
+            COconcreteclass.MetOcel(ocel, situacia);
             double gamaC = COconcreteclass.gamaC;
             double alfacc = COconcreteclass.alfacc;
             double fckWrite = COconcreteclass.fck;
@@ -1299,8 +1299,8 @@ namespace Beton
 
                 epsymaxList.Add(Math.Round(epsymax, 4));
                 epsyminList.Add(Math.Round(epsymin, 4));
-                sigsmaxList.Add(Math.Round(sigoMet(ListReader5, epsymax) / 1000, 2));
-                sigsminList.Add(Math.Round(sigoMet(ListReader5, epsymin) / 1000, 2));
+                sigsmaxList.Add(Math.Round(sigoMet(diagramO, epsymax) / 1000, 2));
+                sigsminList.Add(Math.Round(sigoMet(diagramO, epsymin) / 1000, 2));
                 NRdminList.Add(NRdminWrite);
 
                 NEdList.Add(NedWrite);
@@ -1319,7 +1319,7 @@ namespace Beton
 
                 hList.Add(h2);
 
-                tvarList.Add(ListReader9);
+                tvarList.Add(tvar);
 
 
                 fcdList.Add(fcdWrite2);
@@ -1340,7 +1340,7 @@ namespace Beton
                 // Records how many reinforcement rows this check wrote, so vysledok_Click can find
                 // this check's slice of priemery, rady and vzdialenosti.
                 tabpocet.Add(dataGrid1.Items.Count - 1);
-                if (ListReader9 == "obdĺžnik")
+                if (tvar == "obdĺžnik")
                 {
 
 
@@ -1897,16 +1897,16 @@ namespace Beton
         private double[] MetASTvar()
         {
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
 
             int polPocet = PocetSuma();
             double[] vysFi2 = new double[polPocet];
 
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 vysFi2 = MetAS();
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
                 vysFi2 = MetASKruh();
             }
@@ -1997,17 +1997,17 @@ namespace Beton
             double[] fi = PoleMetFi();
 
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
             int polPocet = PocetSuma();
 
             double[] rady = new double[polPocet];
 
 
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 rady = Metyss();
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
                 rady = MetyssKruh();
             }
@@ -2079,18 +2079,18 @@ namespace Beton
             double[] pocet = PoleMetPocet();
             double[] fi = PoleMetFi();
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
 
             int polPocet = PocetSuma();
 
             double[] zsy2 = new double[polPocet];
 
 
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 zsy2 = Metzss();
             }
-            else if(ListReader9=="kruh")
+            else if(tvar=="kruh")
             {
                 zsy2 = MetzssKruh();
             }
@@ -2105,7 +2105,7 @@ namespace Beton
         private int PocetSuma()
         {
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
             int pocetStlpcovPrUplate = 0, pomPocetFi = 0;
             List<double> pom1Value = new List<double>();
             List<User> dataGridRozpis = (List<User>)dataGrid1.ItemsSource;
@@ -2117,11 +2117,11 @@ namespace Beton
                 pocetStlpcovPrUplate = (int)userDataGrid.Počet + pocetStlpcovPrUplate;
             }
 
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 pomPocetFi = pocetStlpcovPrUplate;
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             { 
                 pomPocetFi = (int)RepMet(pocetKruhBox.Text);
             }
@@ -2137,7 +2137,7 @@ namespace Beton
         private double[] epsyMetNapatie(double eps0, double epsb, double epsh, double[] zzs1, double[] yys1)
         {
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
             int pomPocetFi = PocetSuma();
 
             
@@ -2147,7 +2147,7 @@ namespace Beton
             double[] vysledna = new double[pomPocetFi];
 
 
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
                 sirka = RepMet(bBox.Text);
                 vyska = RepMet(hBox.Text);
@@ -2156,7 +2156,7 @@ namespace Beton
                     vysledna[i] = eps0 + (((sirka / 2) - (yys1[i])) * ((epsb - eps0) / sirka)) + (((vyska / 2) - (zzs1[i])) * ((epsh - eps0) / vyska));
                 }
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
                 sirka = 0;
                 vyska = RepMet(hBox.Text);
@@ -2529,8 +2529,8 @@ namespace Beton
         private void listBox1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
-            if (ListReader9 == "obdĺžnik")
+            string tvar = TvarR.Content.ToString();
+            if (tvar == "obdĺžnik")
             {
                 label1.Visibility = Visibility.Visible;
                 label2.Visibility = Visibility.Visible;
@@ -2541,7 +2541,7 @@ namespace Beton
                 label40.Visibility = Visibility.Hidden;
                 alfaccBox.Visibility = Visibility.Hidden;
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
                 bBox.Text = "";
                 label1.Visibility = Visibility.Hidden;
@@ -2596,29 +2596,29 @@ namespace Beton
             if (NEdk.Count == 0) return;
 
             ListBoxItem SituaciaR = SituaciaBox.SelectedItem as ListBoxItem;
-            string ListReader = SituaciaR.Content.ToString();
+            string situacia = SituaciaR.Content.ToString();
 
             ListBoxItem UcinkyR = UcinkyBox.SelectedItem as ListBoxItem;
-            string ListReader1 = UcinkyR.Content.ToString();
+            string ucinky = UcinkyR.Content.ToString();
 
             ListBoxItem BetonR = BetonBox.SelectedItem as ListBoxItem;
-            string ListReader2 = BetonR.Content.ToString();
+            string beton = BetonR.Content.ToString();
 
             ListBoxItem OcelR = OcelBox.SelectedItem as ListBoxItem;
-            string ListReader3 = OcelR.Content.ToString();
+            string ocel = OcelR.Content.ToString();
 
             ListBoxItem DiagramBetonR = DiagramBetonBox.SelectedItem as ListBoxItem;
-            string ListReader4 = DiagramBetonR.Content.ToString();
+            string diagramB = DiagramBetonR.Content.ToString();
 
             ListBoxItem DiagramOcelR = DiagramOcelBox.SelectedItem as ListBoxItem;
-            string ListReader5 = DiagramOcelR.Content.ToString();
+            string diagramO = DiagramOcelR.Content.ToString();
 
             TriedaBeton COconcreteclass = new TriedaBeton();
-            COconcreteclass.MetBeton(ListReader, ListReader1, ListReader2);
+            COconcreteclass.MetBeton(situacia, ucinky, beton);
 
             // Nacitanie init hodnot pre kruh 
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
-            string ListReader9 = TvarR.Content.ToString();
+            string tvar = TvarR.Content.ToString();
 
             //premenna C
             double C = 0;
@@ -2646,12 +2646,12 @@ namespace Beton
 
             double[] epscS = epscMetKruh(eps0, epsb, epsh);
             double[] rKruh = new double[4];
-            if (ListReader9 == "obdĺžnik")
+            if (tvar == "obdĺžnik")
             {
-                sigc1 = sigcMet(ListReader4, eps0);
-                sigc2 = sigcMet(ListReader4, epsb);
-                sigc3 = sigcMet(ListReader4, epsh);
-                sigc4 = sigcMet(ListReader4, epsbh);
+                sigc1 = sigcMet(diagramB, eps0);
+                sigc2 = sigcMet(diagramB, epsb);
+                sigc3 = sigcMet(diagramB, epsh);
+                sigc4 = sigcMet(diagramB, epsbh);
                 rKruh[0] = sigc1;
                 rKruh[1] = sigc2;
                 rKruh[2] = sigc3;
@@ -2663,12 +2663,12 @@ namespace Beton
                 vysledok3.Text = Math.Round(epsh, 4).ToString();
                 Vysledok4.Text = Math.Round(epsbh, 4).ToString();
             }
-            else if (ListReader9 == "kruh")
+            else if (tvar == "kruh")
             {
-                sigc1 = sigcMet(ListReader4, epscS[0]);
-                sigc2 = sigcMet(ListReader4, epscS[1]);
-                sigc3 = sigcMet(ListReader4, epscS[2]);
-                sigc4 = sigcMet(ListReader4, epscS[3]);
+                sigc1 = sigcMet(diagramB, epscS[0]);
+                sigc2 = sigcMet(diagramB, epscS[1]);
+                sigc3 = sigcMet(diagramB, epscS[2]);
+                sigc4 = sigcMet(diagramB, epscS[3]);
                 rKruh[0] = sigc1;
                 rKruh[1] = sigc2;
                 rKruh[2] = sigc3;
@@ -2699,12 +2699,12 @@ namespace Beton
             epsymin = Min(epsyNapatie);
             epsymaxBox.Text = Math.Round(epsymax, 4).ToString();
             epsyminBox.Text = Math.Round(epsymin, 4).ToString();
-            sigsmaxBox.Text = Math.Round(sigoMet(ListReader5, epsymax) / 1000, 2).ToString();
-            sigsminBox.Text = Math.Round(sigoMet(ListReader5, epsymin) / 1000, 2).ToString();
+            sigsmaxBox.Text = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2).ToString();
+            sigsminBox.Text = Math.Round(sigoMet(diagramO, epsymin) / 1000, 2).ToString();
 
             rKruh = new double[2];
-            rKruh[0] = Math.Round(sigoMet(ListReader5, epsymax) / 1000, 2);
-            rKruh[1] = Math.Abs(Math.Round(sigoMet(ListReader5, epsymin) / 1000, 2));
+            rKruh[0] = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2);
+            rKruh[1] = Math.Abs(Math.Round(sigoMet(diagramO, epsymin) / 1000, 2));
             double[] o = rKruh;
             double max = Max(o);
             double value = Math.Round(Math.Abs(max / (fyd/100000)));
