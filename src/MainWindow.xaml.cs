@@ -1439,12 +1439,10 @@ namespace Beton
             double epsiitrF3 = 0.001;
             double epsy = 0;
             double minEpss = 0;
-            double oldepsx = 0;
-            int iterator11 = 1;
-            string pom1;
+            int iteracia = 1;
             // Stops when all three force residuals fall below 1e-8 or after 10 passes. The
             // residuals tested are those from before the last update.
-            while ((Math.Abs(epsiitrF) >= 0.00000001 || Math.Abs(epsiitrF2) >= 0.00000001 || Math.Abs(epsiitrF3) >= 0.00000001) && iterator11 <= 10)
+            while ((Math.Abs(epsiitrF) >= 0.00000001 || Math.Abs(epsiitrF2) >= 0.00000001 || Math.Abs(epsiitrF3) >= 0.00000001) && iteracia <= 10)
             {
                 double[] NewtonIterator = NewGaussD1(eps0, epsh, epsb, h, b, NEd, MEdz, MEdy, Deltz, Delty, yydx, y1dx, yy0dx, yy1dx, yy2dx, zz0, zz1, zz2, zzdx, z1dx, zzs1, yys1, AS, diagramB, diagramO, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, Ecm, k1, fyk, gamaS, fyd, epsyd, Es, epsuk, k, k1d);
                 // NewtonIterator[3..5] are the residuals for N, My and Mz. [6..14] hold the
@@ -1455,7 +1453,7 @@ namespace Beton
                 epsiitrF = NewtonIterator[3];
                 epsiitrF2 = NewtonIterator[4];
                 epsiitrF3 = NewtonIterator[5];
-                iterator11 = iterator11 + 1;
+                iteracia = iteracia + 1;
                 // Strain at the fourth corner, epsb + epsh - eps0.
                 epsy = (eps0 + (epsb - eps0) + (epsh - eps0));
                 minEpss = Math.Min(eps0, epsb);
@@ -1464,16 +1462,12 @@ namespace Beton
 
 
                 // Leaves early once any strain passes -0.003, so a diverging step does not run the
-                // full count. The iterator11 > 20 test never fires while the loop limit is 10.
-                if (minEpss < -0.003 || iterator11 > 20)
+                // full count. The iteracia > 20 test never fires while the loop limit is 10.
+                if (minEpss < -0.003 || iteracia > 20)
                 {
-                    oldepsx = Math.Max(eps0 / epscu2, epsb / epscu2);
-                    oldepsx = Math.Max(oldepsx, epsh / epscu2);
-                    oldepsx = Math.Max(oldepsx, epsy / epscu2);
-                    pom1 =  iterator11.ToString();
                     // DefaultDesktopOnly shows the message even when this window is not active. It
                     // blocks each such step until confirmed.
-                    MessageBox.Show("Počet iterácií v aktuálnom kroku " + pom1, "Info o výpočte", MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.None, MessageBoxOptions.DefaultDesktopOnly);
+                    MessageBox.Show("Počet iterácií v aktuálnom kroku " + iteracia, "Info o výpočte", MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.None, MessageBoxOptions.DefaultDesktopOnly);
                     break;
                 }
             }
