@@ -396,7 +396,7 @@ namespace Beton
         /// </summary>
         private double[,] Gaussyy0(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double GaussPointOld = 0.77459666924;
+            double GaussPoint = 0.77459666924;
             double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -407,7 +407,7 @@ namespace Beton
                 {
                     ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
                     ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
-                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -438,7 +438,7 @@ namespace Beton
         /// </summary>
         private double[,] Gaussyy2(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double GaussPointOld = -0.77459666924;
+            double GaussPoint = -0.77459666924;
             double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -449,7 +449,7 @@ namespace Beton
                 {
                     ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
                     ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
-                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -457,7 +457,7 @@ namespace Beton
 
         private double[,] Gausszz0(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double GaussPointOld = 0.77459666924;
+            double GaussPoint = 0.77459666924;
             double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -468,7 +468,7 @@ namespace Beton
                 {
                     yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
-                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
@@ -493,7 +493,7 @@ namespace Beton
 
         private double[,] Gausszz2(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double GaussPointOld = -0.77459666924;
+            double GaussPoint = -0.77459666924;
             double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
@@ -503,7 +503,7 @@ namespace Beton
                 {
                     yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
-                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPointOld)) * OBD[cz, cy];
+                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
             return GaussWeinght;
