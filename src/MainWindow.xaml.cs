@@ -592,10 +592,10 @@ namespace Beton
             int m = yys1.Length;
 
             double[] pom = new double[m];
-            double[] pom2zucko = new double[m];
+            double[] sigoMinusSigc = new double[m];
 
-            double pomzucko2 = 0;
-            double pomzucko = 0, pomzucko3 = 0;
+            double MzOcel = 0;
+            double NOcel = 0, MyOcel = 0;
 
             for (int j = 0; j < m; j++)
             {
@@ -603,18 +603,18 @@ namespace Beton
                 pom[j] = eps0 + (((b / 2) - (yys1[j])) * ((epsb - eps0) / b)) + (((h / 2) - (zzs1[j])) * ((epsh - eps0) / h));
                 // The concrete stress at the bar is subtracted because that area is already
                 // counted as concrete in the cell sums.
-                pom2zucko[j] = (sigoMet(diagramO, pom[j])) - (sigcMet(diagramB, pom[j]));
+                sigoMinusSigc[j] = (sigoMet(diagramO, pom[j])) - (sigcMet(diagramB, pom[j]));
 
-                pomzucko = (AS[j] * pom2zucko[j]) + pomzucko;
-                pomzucko2 = (AS[j] * pom2zucko[j] * zzs1[j]) + pomzucko2;
-                pomzucko3 = (AS[j] * pom2zucko[j] * yys1[j]) + pomzucko3;
+                NOcel = (AS[j] * sigoMinusSigc[j]) + NOcel;
+                MzOcel = (AS[j] * sigoMinusSigc[j] * zzs1[j]) + MzOcel;
+                MyOcel = (AS[j] * sigoMinusSigc[j] * yys1[j]) + MyOcel;
             }
 
             // Residuals are zero when internal forces equal the applied ones. Newton drives all
             // three toward zero.
-            double Fx1 = XINTSIG + pomzucko - NEd;
-            double Fx1y = XINTSIGY + pomzucko3 - MEdy;
-            double Fx1z = XINTSIGZ + pomzucko2 - MEdz;
+            double Fx1 = XINTSIG + NOcel - NEd;
+            double Fx1y = XINTSIGY + MyOcel - MEdy;
+            double Fx1z = XINTSIGZ + MzOcel - MEdz;
 
 
             // Tangent of the concrete stress-strain curve at each Gauss point. Outside the
