@@ -17,11 +17,11 @@ namespace Beton
     {
         //GLOBALNE PREMENNE
 
-        double Ecm, Ecd, gamaS, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, fyk, fyd, Taznost, sigc, sigo, epsyd, Es, epsuk, k, k1, k1d, n, Deltaz, Deltay;
+        double Ecm, Ecd, gamaS, gamaC, alfacc, fck, fcd, fcm, epsc1, epsc2, epsc3, epscu1, epscu2, epscu3, fyk, fyd, sigc, sigo, epsyd, Es, epsuk, k, k1, k1d, n, Deltaz, Deltay;
         double sigc1, sigc2, sigc3, sigc4, epsymax, epsymin, e0z, e2z, e0y, e2y, DeltaM, c0z, c0y, l0z, l0y;
         ArrayList sigcArrayWrite;
         ArrayList epsArrayWrite;
-        int PomDeltaz, PomDeltay, cnom1, cnom2, cnom3;
+        int PomDeltaz, PomDeltay;
 
         List<double> epsh0Write = new List<double>();
         List<double> sigcWrite = new List<double>();
@@ -323,7 +323,6 @@ namespace Beton
         private double Ac(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double Ac = 0;
-            int[,] omegax = new int[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
@@ -338,7 +337,6 @@ namespace Beton
         private double[,] Gaussyy(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
-            double[,] yydx = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
@@ -2100,20 +2098,19 @@ namespace Beton
         {
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
             string tvar = TvarR.Content.ToString();
-            int pocetStlpcovPrUplate = 0, pomPocetFi = 0;
-            List<double> pom1Value = new List<double>();
+            int pocetStlpcovSpolu = 0, pomPocetFi = 0;
             List<User> dataGridRozpis = (List<User>)dataGrid1.ItemsSource;
             User userDataGrid = new User();
             int pocetDataGrid1 = dataGrid1.Items.Count;
             for (int cy = 0; cy < pocetDataGrid1 - 1; cy++)
             {
                      userDataGrid = dataGridRozpis[cy];
-                pocetStlpcovPrUplate = (int)userDataGrid.Počet + pocetStlpcovPrUplate;
+                pocetStlpcovSpolu = (int)userDataGrid.Počet + pocetStlpcovSpolu;
             }
 
             if (tvar == "obdĺžnik")
             {
-                pomPocetFi = pocetStlpcovPrUplate;
+                pomPocetFi = pocetStlpcovSpolu;
             }
             else if (tvar == "kruh")
             { 
