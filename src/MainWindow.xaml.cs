@@ -336,57 +336,57 @@ namespace Beton
         //zz respektive yydx*  z1  y1
         private double[,] Gaussyy(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
+                    suradnice[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         //zz respektive yydx* +1 z1*y1
         private double[,] Gaussy1(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
+                    suradnice[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         //zz respektive yydx*  z1  y1
         private double[,] Gausszz(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
+                    suradnice[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         //zz respektive yydx* + 1 z1*y1
         private double[,] Gaussz1(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
             {
                 for (int cy = 1; cy < PomDeltay + 1; cy++)
                 {
-                    GaussWeinght[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
+                    suradnice[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace Beton
         private double[,] Gaussyy0(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double GaussPoint = 0.77459666924;
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
 
@@ -405,10 +405,10 @@ namespace Beton
                 {
                     ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
                     ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
-                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
+                    suradnice[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace Beton
         /// </summary>
         private double[,] Gaussyy1(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
@@ -425,10 +425,10 @@ namespace Beton
                 {
                     yydx_1[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
                     yydx[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
-                    GaussWeinght[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
+                    suradnice[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Beton
         private double[,] Gaussyy2(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double GaussPoint = -0.77459666924;
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] ydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
 
@@ -447,16 +447,16 @@ namespace Beton
                 {
                     ydx0[cz, cy] = (cy - ((PomDeltay) / 2.0 + 1)) * Delty;
                     ydx_1[cz, cy] = (cy + 1 - ((PomDeltay) / 2.0 + 1)) * Delty;
-                    GaussWeinght[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
+                    suradnice[cz, cy] = (((ydx0[cz, cy] + ydx_1[cz, cy]) / 2.0 + (ydx_1[cz, cy] - ydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         private double[,] Gausszz0(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double GaussPoint = 0.77459666924;
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
 
@@ -466,15 +466,15 @@ namespace Beton
                 {
                     yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
-                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
+                    suradnice[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         private double[,] Gausszz1(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
@@ -483,16 +483,16 @@ namespace Beton
                 {
                     yydx_1[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     yydx[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
-                    GaussWeinght[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
+                    suradnice[cz, cy] = ((yydx_1[cz, cy] + yydx[cz, cy]) / 2.0) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         private double[,] Gausszz2(double h, double b, double Deltz, double Delty, int PomDeltaz, int PomDeltay, double[,] OBD)
         {
             double GaussPoint = -0.77459666924;
-            double[,] GaussWeinght = new double[PomDeltaz + 1, PomDeltay + 1];
+            double[,] suradnice = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx_1 = new double[PomDeltaz + 1, PomDeltay + 1];
             double[,] yydx0 = new double[PomDeltaz + 1, PomDeltay + 1];
             for (int cz = 1; cz < PomDeltaz + 1; cz++)
@@ -501,10 +501,10 @@ namespace Beton
                 {
                     yydx0[cz, cy] = (cz - ((PomDeltaz) / 2.0 + 1)) * Deltz;
                     yydx_1[cz, cy] = (cz + 1 - ((PomDeltaz) / 2.0 + 1)) * Deltz;
-                    GaussWeinght[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
+                    suradnice[cz, cy] = (((yydx0[cz, cy] + yydx_1[cz, cy]) / 2.0 + (yydx_1[cz, cy] - yydx0[cz, cy]) / 2.0 * GaussPoint)) * OBD[cz, cy];
                 }
             }
-            return GaussWeinght;
+            return suradnice;
         }
 
         /// <summary>
