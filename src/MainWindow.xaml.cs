@@ -1149,8 +1149,7 @@ namespace Beton
                 rKruh = new double[2];
                 rKruh[0] = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2);
                 rKruh[1] = Math.Abs(Math.Round(sigoMet(diagramO, epsymin) / 1000, 2));
-                double[] o = rKruh;
-                double max = Max(o);
+                double max = Max(rKruh);
                 // Stresses here are in MPa, and fyd/100000 is fyd (kPa) divided by 1000 and by
                 // 100, so the result is in percent. For example, 434.78 / 4.3478 gives 100.
                 double value = Math.Round(Math.Abs(max / (fyd/100000)));
@@ -1985,8 +1984,6 @@ namespace Beton
 
         private double[] MetyssTvar()
         {
-            double[] pocet = PoleMetPocet();
-            double[] fi = PoleMetFi();
 
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
             string tvar = TvarR.Content.ToString();
@@ -2068,8 +2065,6 @@ namespace Beton
 
         private double[] MetzssTvar()
         {
-            double[] pocet = PoleMetPocet();
-            double[] fi = PoleMetFi();
             ListBoxItem TvarR = listBox1.SelectedItem as ListBoxItem;
             string tvar = TvarR.Content.ToString();
 
@@ -2696,8 +2691,7 @@ namespace Beton
             rKruh = new double[2];
             rKruh[0] = Math.Round(sigoMet(diagramO, epsymax) / 1000, 2);
             rKruh[1] = Math.Abs(Math.Round(sigoMet(diagramO, epsymin) / 1000, 2));
-            double[] o = rKruh;
-            double max = Max(o);
+            double max = Max(rKruh);
             double value = Math.Round(Math.Abs(max / (fyd/100000)));
             ocelVyuzitieBox.Text = value.ToString();
         }
